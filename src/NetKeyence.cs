@@ -141,7 +141,7 @@ namespace ZenviNo
 					this.commonResult.Distance = Math.Round((double)num, 5);
 					this.ResultsList.Add(this.commonResult);
 					this.unitCell.ResultsDic[base.ModuleParam.ModuleName] = this.ResultsList;
-					if (UI_NetKeyence.Instance.Visible)
+					if (UI_NetKeyence.Instance != null && UI_NetKeyence.Instance.Visible)
 					{
 						// While the dialog is open, each reply adds one timestamped line to the
 						// log. Clearstr empties it.
