@@ -135,12 +135,12 @@ namespace ZenviNo
         }
 
         /// <summary>
-        /// Only the module's log string is reset. The text box keeps its text until the next reply
-        /// arrives, and then it shows just that line.
+        /// Empties the module's log string and the text box that shows it.
         /// </summary>
         private void button5_Click_1(object sender, EventArgs e)
         {
             this.Netkeyence.Clearstr();
+            this.textBox2.Clear();
         }
 
         protected override void Dispose(bool disposing)
