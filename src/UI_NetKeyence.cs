@@ -48,6 +48,7 @@ namespace ZenviNo
         public UI_NetKeyence()
         {
             this.InitializeComponent();
+            this.ChangeEn();
             // Instance always refers to the most recently constructed dialog.
             UI_NetKeyence._instance = this;
         }
@@ -83,15 +84,15 @@ namespace ZenviNo
         {
             switch (Machine.language)
             {
-                case Language.Chinese:
+                case Language.English:
                     this.lbl_title.Text = "NetKeyence";
                     this.label4.Text = "Type:";
                     this.cCheckBox1.TextStr = "Timeout";
                     this.button5.Text = "Clear";
-                    this.button3.Text = "Run";
-                    this.button4.Text = "Cancel";
+                    this.button3.Text = "Cancel";
+                    this.button4.Text = "Run";
                     return;
-                case Language.English:
+                case Language.Chinese:
                     return;
                 default:
                     return;

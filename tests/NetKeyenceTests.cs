@@ -1,7 +1,9 @@
 using EasyVision.Common.communacation;
 using Garretor.VisionCore;
 using Stubs;
+using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 namespace ZenviNo
@@ -53,6 +55,24 @@ namespace ZenviNo
             NetKeyence garbled = Step("garbled", "MS,x");
             Assert.False(garbled.ExeModule());
             Assert.Equal(false, garbled.OutPutParams["模块运行状态"]);
+        }
+
+        [Fact]
+        public void SavedStepKeepsItsSettingsAndMeasuresInAFlow()
+        {
+            NetKeyence step = Step("saved", "MS,1.5", "MS,2.5");
+            step.checktimeToWait = true;
+            step.timeToWaitInSeconds = 3000;
+            step.ExeModule();
+            BinaryFormatter formatter = new BinaryFormatter();
+            MemoryStream stream = new MemoryStream();
+            formatter.Serialize(stream, step);
+            stream.Position = 0;
+            NetKeyence loaded = (NetKeyence)formatter.Deserialize(stream);
+            Assert.Equal(new object[] { "saved", 3000, true }, new object[] { loaded.EthernetName, loaded.timeToWaitInSeconds, loaded.checktimeToWait });
+            loaded.Flow = new Cthread();
+            Assert.True(loaded.ExeModule());
+            Assert.Equal(2.5, Assert.Single(loaded.Flow.ResultsDic["测厚1"]).Distance);
         }
     }
 }

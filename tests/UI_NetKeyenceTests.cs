@@ -48,5 +48,17 @@ namespace ZenviNo
             Assert.Equal("", dialog.textBox2.Text);
             dialog.Close();
         }
+
+        [Fact]
+        public void EnglishTextsShowOnlyWithEnglish()
+        {
+            Machine.language = Language.English;
+            UI_NetKeyence english = new UI_NetKeyence();
+            Machine.language = Language.Chinese;
+            UI_NetKeyence chinese = new UI_NetKeyence();
+            string[] texts = { "lbl_title", "label4", "cCheckBox1", "button5", "button4", "button3" };
+            Assert.Equal(new[] { "NetKeyence", "Type:", "Timeout", "Clear", "Run", "Cancel" }, texts.Select(name => english.Controls.Find(name, true).Single().Text));
+            Assert.Equal(new[] { "基恩士测厚", "通讯选择：", "启用超时", "清空", "测试", "取消" }, texts.Select(name => chinese.Controls.Find(name, true).Single().Text));
+        }
     }
 }
