@@ -22,12 +22,12 @@ namespace ZenviNo
 		/// </summary>
 		internal void LoadFrom()
 		{
-			UI_NetKeyence.Instance.comboBox1222.Clear();
+			UI_NetKeyence.Instance.comboBoxEthernet.Clear();
 			foreach (string item in EComManageer.s_ECommunacationDic.Keys)
 			{
-				UI_NetKeyence.Instance.comboBox1222.Add(item);
+				UI_NetKeyence.Instance.comboBoxEthernet.Add(item);
 			}
-			UI_NetKeyence.Instance.comboBox1222.TextStr = this.EthernetName;
+			UI_NetKeyence.Instance.comboBoxEthernet.TextStr = this.EthernetName;
 			UI_NetKeyence.Instance.cNumericUpDown1.Value = (double)this.timeToWaitInSeconds;
 			UI_NetKeyence.Instance.cCheckBox1.Checked = this.checktimeToWait;
 		}

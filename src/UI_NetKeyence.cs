@@ -27,7 +27,7 @@ namespace ZenviNo
 
         private Panel panel5;
 
-        internal Controls.CComboBox comboBox1222;
+        internal Controls.CComboBox comboBoxEthernet;
 
         public Label label4;
 
@@ -66,9 +66,9 @@ namespace ZenviNo
             base.Close();
         }
 
-        private void comboBox1222_SelectedIndexChanged()
+        private void comboBoxEthernet_SelectedIndexChanged()
         {
-            this.Netkeyence.EthernetName = this.comboBox1222.TextStr;
+            this.Netkeyence.EthernetName = this.comboBoxEthernet.TextStr;
         }
 
         private void UI_NetKeyence_Load(object sender, EventArgs e)
@@ -168,7 +168,7 @@ namespace ZenviNo
             this.panel6 = new Panel();
             this.cNumericUpDown1 = new Controls.CNumericUpDown();
             this.cCheckBox1 = new Controls.CCheckBox();
-            this.comboBox1222 = new Controls.CComboBox();
+            this.comboBoxEthernet = new Controls.CComboBox();
             this.label4 = new Label();
             this.panel4 = new Panel();
             this.button4 = new Button();
@@ -207,7 +207,7 @@ namespace ZenviNo
             this.panel3.Controls.Add(this.panel6);
             this.panel3.Controls.Add(this.cNumericUpDown1);
             this.panel3.Controls.Add(this.cCheckBox1);
-            this.panel3.Controls.Add(this.comboBox1222);
+            this.panel3.Controls.Add(this.comboBoxEthernet);
             this.panel3.Controls.Add(this.label4);
             this.panel3.Dock = DockStyle.Fill;
             this.panel3.Location = new Point(3, 3);
@@ -268,18 +268,18 @@ namespace ZenviNo
             this.cCheckBox1.TextStr = "启用超时";
             this.cCheckBox1.CheckChanged += this.cCheckBox1_CheckChanged;
             this.cCheckBox1.Click += this.cCheckBox1_Click;
-            this.comboBox1222.BackColor = Color.White;
-            this.comboBox1222.CanEdit = false;
-            this.comboBox1222.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
-            this.comboBox1222.Items = new string[0];
-            this.comboBox1222.Location = new Point(66, 14);
-            this.comboBox1222.Margin = new Padding(3, 4, 3, 4);
-            this.comboBox1222.Name = "comboBox1222";
-            this.comboBox1222.SelectedIndex = -1;
-            this.comboBox1222.Size = new Size(167, 26);
-            this.comboBox1222.TabIndex = 169;
-            this.comboBox1222.TextStr = "tif";
-            this.comboBox1222.SelectedIndexChanged += this.comboBox1222_SelectedIndexChanged;
+            this.comboBoxEthernet.BackColor = Color.White;
+            this.comboBoxEthernet.CanEdit = false;
+            this.comboBoxEthernet.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.comboBoxEthernet.Items = new string[0];
+            this.comboBoxEthernet.Location = new Point(66, 14);
+            this.comboBoxEthernet.Margin = new Padding(3, 4, 3, 4);
+            this.comboBoxEthernet.Name = "comboBoxEthernet";
+            this.comboBoxEthernet.SelectedIndex = -1;
+            this.comboBoxEthernet.Size = new Size(167, 26);
+            this.comboBoxEthernet.TabIndex = 169;
+            this.comboBoxEthernet.TextStr = "tif";
+            this.comboBoxEthernet.SelectedIndexChanged += this.comboBoxEthernet_SelectedIndexChanged;
             this.label4.AutoSize = true;
             this.label4.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.label4.Location = new Point(4, 17);

@@ -21,13 +21,13 @@ namespace ZenviNo
             step.timeToWaitInSeconds = 250;
             UI_NetKeyence dialog = new UI_NetKeyence { ModuleObjBase = step };
             dialog.Show();
-            Assert.Equal(new[] { "a", "b" }, ((ComboBox)dialog.comboBox1222).Items.Cast<string>());
-            Assert.Equal("b", dialog.comboBox1222.TextStr);
+            Assert.Equal(new[] { "a", "b" }, ((ComboBox)dialog.comboBoxEthernet).Items.Cast<string>());
+            Assert.Equal("b", dialog.comboBoxEthernet.TextStr);
             step.LoadFrom();
             Assert.Equal("b", step.EthernetName);
             Assert.Equal(250.0, dialog.cNumericUpDown1.Value);
             Assert.True(dialog.cCheckBox1.Checked);
-            dialog.comboBox1222.SelectedIndex = 0;
+            dialog.comboBoxEthernet.SelectedIndex = 0;
             dialog.cNumericUpDown1.Value = 400;
             dialog.cCheckBox1.Checked = false;
             Assert.Equal(new object[] { "a", 400, false }, new object[] { step.EthernetName, step.timeToWaitInSeconds, step.checktimeToWait });
