@@ -28,7 +28,7 @@ namespace ZenviNo
 				UI_NetKeyence.Instance.comboBoxEthernet.Add(item);
 			}
 			UI_NetKeyence.Instance.comboBoxEthernet.TextStr = this.EthernetName;
-			UI_NetKeyence.Instance.cNumericUpDown1.Value = (double)this.timeToWaitInSeconds;
+			UI_NetKeyence.Instance.cNumericUpDown1.Value = this.timeToWaitInSeconds;
 			UI_NetKeyence.Instance.cCheckBox1.Checked = this.checktimeToWait;
 		}
 
@@ -39,12 +39,12 @@ namespace ZenviNo
 		internal void StopRecStrSignal()
 		{
 			EComManageer.StopRecStrSignal(this.EthernetName);
-			double num = -5.0;
-			base.AddOutPutParam("测厚结果", DataType.Double.ToString(), Convert.ToDouble(num));
+			double thickness = -5.0;
+			base.AddOutPutParam("测厚结果", DataType.Double.ToString(), thickness);
 			this.commonResult.ProjectId = base.ModuleParam.ProjectID;
 			this.commonResult.Tooltype = base.ModuleParam.tooltype;
 			this.commonResult.str = "通讯超时";
-			this.commonResult.Distance = Math.Round((double)num, 5);
+			this.commonResult.Distance = Math.Round(thickness, 5);
 			this.ResultsList.Add(this.commonResult);
 			this.unitCell.ResultsDic[base.ModuleParam.ModuleName] = this.ResultsList;
 		}
@@ -94,18 +94,17 @@ namespace ZenviNo
 				// The timeout settings are applied before sending so that they govern the wait for
 				// this command's reply.
 				EComManageer.Settimeoutsends(this.EthernetName, this.checktimeToWait, this.timeToWaitInSeconds);
-				char value = '\r';
 				// The command ends with a carriage return.
-				string text = "MS,0,1" + value.ToString();
-				EComManageer.SendStr(this.EthernetName, text);
+				string command = "MS,0,1\r";
+				EComManageer.SendStr(this.EthernetName, command);
 				if (UI_Out.M_instance.Visible)
 				{
-					UI_Out.M_instance.OutputMsg(string.Format("给[{0}] 已发送远程命令：{1}", this.EthernetName, text), Color.Black);
+					UI_Out.M_instance.OutputMsg(string.Format("给[{0}] 已发送远程命令：{1}", this.EthernetName, command), Color.Black);
 				}
-				string arg;
-				EComManageer.GetEcomRecStr(this.EthernetName, out arg);
+				string reply;
+				EComManageer.GetEcomRecStr(this.EthernetName, out reply);
 				// A null or empty reply counts as a timeout: state false and no thickness output.
-				if (string.IsNullOrEmpty(arg))
+				if (string.IsNullOrEmpty(reply))
 				{
 					base.AddOutPutParam("模块运行状态", DataType.Bool.ToString(), false);
 					if (UI_Out.M_instance.Visible)
@@ -116,48 +115,36 @@ namespace ZenviNo
 				}
 				else
 				{
-					double num = 0.0;
-					string[] array = arg.Split(new char[]
-					{
-						','
-					});
+					double thickness = 0.0;
+					string[] fields = reply.Split(',');
 					// The reply must have exactly two comma fields, and the second one is the
 					// value: "MS,1.25" gives 1.25. Any other field count publishes -5.0 with
 					// status "OK". A second field that does not parse throws into the catch.
-					if (array.Length == 2)
+					if (fields.Length == 2)
 					{
-						string empty = string.Empty;
-						empty = array[1].Substring(0, array[1].Length);
-						num = Convert.ToDouble(empty);
+						thickness = Convert.ToDouble(fields[1]);
 					}
 					else
 					{
-						num = -5.0;
+						thickness = -5.0;
 					}
-					base.AddOutPutParam("测厚结果", DataType.Double.ToString(), Convert.ToDouble(num));
+					base.AddOutPutParam("测厚结果", DataType.Double.ToString(), thickness);
 					this.commonResult.ProjectId = base.ModuleParam.ProjectID;
 					this.commonResult.Tooltype = base.ModuleParam.tooltype;
 					this.commonResult.str = "OK";
-					this.commonResult.Distance = Math.Round((double)num, 5);
+					this.commonResult.Distance = Math.Round(thickness, 5);
 					this.ResultsList.Add(this.commonResult);
 					this.unitCell.ResultsDic[base.ModuleParam.ModuleName] = this.ResultsList;
 					if (UI_NetKeyence.Instance != null && UI_NetKeyence.Instance.Visible)
 					{
 						// While the dialog is open, each reply adds one timestamped line to the
 						// log. Clearstr empties it.
-						this.tempstr = string.Concat(new string[]
-						{
-							this.tempstr,
-							DateTime.Now.ToString("HH:mm:ss"),
-							":",
-							arg,
-							Environment.NewLine
-						});
+						this.tempstr = this.tempstr + DateTime.Now.ToString("HH:mm:ss") + ":" + reply + Environment.NewLine;
 						UI_NetKeyence.Instance.textBox2.Text = this.tempstr;
 					}
 					if (UI_Out.M_instance.Visible)
 					{
-						UI_Out.M_instance.OutputMsg(string.Format("[{0}] 已接收远程命令：{1}", this.EthernetName, arg), Color.Black);
+						UI_Out.M_instance.OutputMsg(string.Format("[{0}] 已接收远程命令：{1}", this.EthernetName, reply), Color.Black);
 					}
 					base.AddOutPutParam("模块运行状态", DataType.Bool.ToString(), true);
 					result = true;
